@@ -142,6 +142,10 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T> () where T : Component {
+			return components.OfType<T>().ToArray();
+		}
+
 		public Component GetComponent (string type) {
 			return components.FirstOrDefault(c => c.GetType().Name == type);
 		}
