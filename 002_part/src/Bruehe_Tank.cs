@@ -91,7 +91,7 @@ public class Bruehe_Tank : MonoBehaviour {
 	/// </summary>
 	public void Einfuellung(float Liter, float Konz){
 		if (!Duesen_an || Duesen.active){
-			Reines_Konzentrat = V_Tank * Konzentration + Liter * Konz / Time.deltaTime;
+			Reines_Konzentrat = V_Tank * Konzentration + Liter * Konz;
 			V_Tank = V_Tank + Liter;
 			if (Reines_Konzentrat > V_Tank){
 				Reines_Konzentrat = V_Tank;

@@ -169,7 +169,7 @@ public class Einspuehlschleuse : MonoBehaviour {
 		}
 		
 		// The full requested amount is passed on, even when less was left in the hopper.
-		BrueheFuellRohr.GetComponent<Bruehe_Tank_Fuellen>().SetFuellmenge(Liter);
+		BrueheFuellRohr.GetComponent<Bruehe_Tank_Fuellen>().SetFuellmenge(Liter / Time.deltaTime);
 	}
 	
 	public bool CheckExercise1()
