@@ -18,33 +18,40 @@ public static class Program {
 		Host.LoadLevel(0);
 		Console.WriteLine("Level 0 (Start) loaded. Commands: click, hover, leave NAME; key F11; wait SECONDS; show [NAME]");
 		string line;
-		while ((line = Console.ReadLine()) != null) {
-			string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0) continue;
-			string arg = words.Length > 1 ? words[1].Trim() : null;
-			switch (words[0]) {
-			case "click": Mouse(arg, "OnMouseDown", "OnMouseUp"); break;
-			case "hover": Mouse(arg, "OnMouseEnter"); break;
-			case "leave": Mouse(arg, "OnMouseExit"); break;
-			case "key":
-				if (arg != "F11") { Console.WriteLine("Unknown key: " + arg); break; }
-				Host.ReleaseKey(KeyCode.F11);
-				Run(1);
-				Console.WriteLine("Screen " + Screen.width + "x" + Screen.height + (Screen.fullScreen ? " full screen" : " windowed"));
-				break;
-			case "wait":
-				float seconds;
-				if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f) {
-					Console.WriteLine("wait takes seconds, e.g. wait 2");
-					break;
-				}
-				Run((int)Math.Round(seconds / Frame));
-				break;
-			case "show":
-				if (arg == null) ShowTexts(); else Show(arg);
-				break;
-			default: Console.WriteLine("Unknown command: " + words[0]); break;
+		while ((line = Console.ReadLine()) != null) Command(line);
+	}
+
+	/// <summary>
+	/// Carries out one command; false when it printed that it could not.
+	/// </summary>
+	public static bool Command (string line) {
+		string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return true;
+		string arg = words.Length > 1 ? words[1].Trim() : null;
+		switch (words[0]) {
+		case "click": return Mouse(arg, "OnMouseDown", "OnMouseUp");
+		case "hover": return Mouse(arg, "OnMouseEnter");
+		case "leave": return Mouse(arg, "OnMouseExit");
+		case "key":
+			if (arg != "F11") { Console.WriteLine("Unknown key: " + arg); return false; }
+			Host.ReleaseKey(KeyCode.F11);
+			Run(1);
+			Console.WriteLine("Screen " + Screen.width + "x" + Screen.height + (Screen.fullScreen ? " full screen" : " windowed"));
+			return true;
+		case "wait":
+			float seconds;
+			if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f) {
+				Console.WriteLine("wait takes seconds, e.g. wait 2");
+				return false;
 			}
+			Run((int)Math.Round(seconds / Frame));
+			return true;
+		case "show":
+			if (arg == null) ShowTexts(); else Show(arg);
+			return true;
+		default:
+			Console.WriteLine("Unknown command: " + words[0]);
+			return false;
 		}
 	}
 
@@ -64,15 +71,16 @@ public static class Program {
 		return null;
 	}
 
-	static void Mouse (string name, params string[] messages) {
+	static bool Mouse (string name, params string[] messages) {
 		GameObject target = Active(name);
-		if (target == null) return;
+		if (target == null) return false;
 		if (!Host.Mouse(target, messages[0])) {
 			Console.WriteLine(name + " cannot be clicked");
-			return;
+			return false;
 		}
 		foreach (string message in messages.Skip(1)) Host.Mouse(target, message);
 		Run(1);
+		return true;
 	}
 
 	/// <summary>
