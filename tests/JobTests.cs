@@ -183,6 +183,7 @@ public class JobTests {
 		Assert.True(Get("Duese_1_Partikel").activeInHierarchy);
 		Assert.Equal(Get<Renderer>("Rohr_40").materials[1].color, Get<ParticleSystem>("Duese_1_Partikel").startColor);
 		Assert.False(Get<Rohr_Simulation>("Rohr_42").GetUnderPressure());
+		Assert.True(Get<Spritzgestaenge_Liquid>("Spritzgestaenge_Liquid").GestaengeRichtung);
 		Assert.True(Get("spritzbild_2_oben_OK").activeInHierarchy && Get("spritzbild_2_unten_OK").activeInHierarchy);
 		Assert.InRange(bruehe.GetTankFuellung(), 1535f, 1550f);
 		Assert.Equal(konzentration, bruehe.GetKonzentration());

@@ -24,7 +24,6 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator steps;
-			public Coroutine handle;
 			public object wait;
 			public double wake;
 			public string method;
@@ -124,10 +123,10 @@ namespace UnityEngine
 		}
 
 		internal static Coroutine StartCoroutine (MonoBehaviour owner, IEnumerator steps) {
-			Routine r = new Routine { owner = owner, steps = steps, handle = new Coroutine() };
+			Routine r = new Routine { owner = owner, steps = steps };
 			routines.Add(r);
 			Step(r);
-			return r.handle;
+			return new Coroutine();
 		}
 
 		internal static void Invoke (MonoBehaviour owner, string method, float delay) {
@@ -145,7 +144,6 @@ namespace UnityEngine
 		static bool Due (Routine r) {
 			if (r.wait is WaitForSeconds) return r.wake <= now + 1e-6;
 			if (r.wait is AsyncOperation) return ((AsyncOperation)r.wait).isDone;
-			if (r.wait is Coroutine) return ((Coroutine)r.wait).done;
 			return true;
 		}
 
@@ -165,7 +163,6 @@ namespace UnityEngine
 
 		static void Finish (Routine r) {
 			routines.Remove(r);
-			r.handle.done = true;
 		}
 
 		/// <summary>

@@ -6,7 +6,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get { return (float)Host.now; } }
 	}
 
 	public struct Resolution
@@ -60,7 +59,6 @@ namespace UnityEngine
 
 	public sealed class Coroutine : YieldInstruction
 	{
-		internal bool done;
 	}
 
 	public static class Application
