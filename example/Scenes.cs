@@ -451,7 +451,7 @@ public static class Scenes {
 		anzeige.AddComponent<TextAnzeige>().Speed = anzeige.guiText;
 	}
 
-	static GameObject Find (string name) {
+	public static GameObject Find (string name) {
 		return Host.Objects.First(o => o.name == name);
 	}
 

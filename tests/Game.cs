@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -44,7 +42,7 @@ static class Game {
 	}
 
 	public static GameObject Get (string name) {
-		return Host.Objects.First(o => o.name == name);
+		return Scenes.Find(name);
 	}
 
 	public static T Get<T> (string name) where T : Component {
