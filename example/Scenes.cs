@@ -216,7 +216,6 @@ public static class Scenes {
 		vergleichsrohr.mats = Mats("Vergleichsrohr.mats", 2);
 		vergleichsrohr.TextField = Mesh("Vergleichsrohr_Text", vergleichsrohr.gameObject);
 		vergleichsrohr.Text_Lg = Strs("Vergleichsrohr.Text_Lg", 4);
-		vergleichsrohr.gameObject.SetActiveRecursively(false);
 
 		// ---- Kannister ----
 		GameObject kannister_obj = Obj("Kannister", null);

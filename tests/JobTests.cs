@@ -42,8 +42,9 @@ public class JobTests {
 		Assert.Equal("Auswertung_Button.Toggle[6]", Texture("Auswertung_Button"));
 		Assert.Equal("Pumpe_Label.TextureList[2]", Texture("Pumpe_Label"));
 		Assert.Equal(2, Get<Auswertung>("Feedback").lg);
-		Do("click Weiter", "click Uebung_4", "click Hilfe_4");
 		Assert.Equal("Vergleichsrohr.Text_Lg[2]", Text("Vergleichsrohr_Text"));
+		Do("click Weiter");
+		Assert.False(Get("Vergleichsrohr").activeInHierarchy);
 	}
 
 	[Fact]
