@@ -108,7 +108,7 @@ public class JobTests {
 		Assert.False(Get<Rohr_Simulation>("Rohr_12").GetUnderPressure());
 		Assert.Equal(Get<Rohre_Settings>("Rohre").Rohre_Wasser, Get<Renderer>("Rohr_11").materials[1].color);
 		Assert.InRange(Get<Frischwasser_Tank>("Frischwasser").GetFWMenge(), 0.76f, 0.78f);
-		Assert.NotEqual(0f, Get("Frischwasser_Zeiger").transform.localEulerAngles.z);
+		Assert.InRange(Get("Frischwasser_Zeiger").transform.localEulerAngles.z, 30f, 34f);
 		Do("click Wasserzulauf_01", "wait 1");
 		Assert.False(Get<Rohr_Simulation>("Rohr_11").GetUnderPressure());
 		Assert.InRange(Get<Frischwasser_Tank>("Frischwasser").GetFWMenge(), 0.76f, 0.78f);
@@ -134,6 +134,14 @@ public class JobTests {
 		Assert.True(Get<Rohr_Simulation>("Rohr_42").GetUnderPressure());
 		Assert.InRange(bruehe.GetTankFuellung(), 1580f, 1582f);
 		Assert.InRange(bruehe.GetKonzentration(), 0.00749f, 0.0075f);
+
+		// Schalter_02 turned away from the fresh-water outlet stops its flow
+		Play("en", 4);
+		Get<Rohr_Simulation>("Rohr_42").deliverLiquid = true;
+		Do("click Schalter_02_Trigger_1", "click Pumpenschalter", "wait 1");
+		Assert.True(Get<Rohr_Simulation>("Rohr_21").GetfloatingLiquid());
+		Do("click Schalter_02_Trigger_0");
+		Assert.False(Get<Rohr_Simulation>("Rohr_21").GetfloatingLiquid());
 	}
 
 	[Fact]
@@ -145,7 +153,10 @@ public class JobTests {
 		Assert.Equal(1f, schleuse.Konzentration);
 		Assert.False(Get<Kannister>("Kannister_Koerper").Active);
 		Assert.False(Get("Kannister_Partikel").activeInHierarchy);
-		Do("click Schalter_02_Trigger_0", "click Schalter_03_Trigger_2", "click Pumpenschalter", "click Durchfluss_einspuelschleuse_2", "wait 7");
+		Do("click Schalter_02_Trigger_0", "click Schalter_03_Trigger_2", "click Pumpenschalter", "click Durchfluss_einspuelschleuse_2", "wait 1",
+			"click Durchfluss_einspuelschleuse_0", "wait 0.1");
+		Assert.False(Get<ParticleSystem>("Bruehe_Partikel").enableEmission);
+		Do("click Durchfluss_einspuelschleuse_2", "wait 7");
 		Assert.Equal(0f, schleuse.V_Schleuse);
 		Assert.InRange(Get<Bruehe_Tank>("Bruehe").Reines_Konzentrat, 11.8f, 12.1f);
 		Do("click Durchfluss_einspuelschleuse_0", "click Spuelung_einspuelschleuse", "wait 2");
@@ -235,6 +246,9 @@ public class JobTests {
 		Assert.Equal("Hilfe_4.Tex[1]", Texture("Hilfe_4"));
 		Assert.True(Get("Vergleichsrohr").activeInHierarchy);
 		Assert.Equal(Get<Hilfe_Option>("Hilfe_4").Vergleichsfarbe, Get<Hilfe_Option>("Hilfe_4").Vergleichsrohr_Mat.color);
+		Do("click Uebung_5");
+		Assert.False(Get("Vergleichsrohr").activeInHierarchy || InformationHolder.GetHelpFlag());
+		Do("click Uebung_4", "click Hilfe_4");
 		Do("click Start", "click OK", "click Pumpenschalter", "click Gang_hoch");
 		Assert.Equal("Vergleichsrohr.mats[0]", Get<Renderer>("Vergleichsrohr").material.name);
 		for (int round = 0; round < 3; round++)

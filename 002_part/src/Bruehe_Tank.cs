@@ -65,7 +65,7 @@ public class Bruehe_Tank : MonoBehaviour {
 		renderer.material.SetFloat ("_Cutoff", cutOffValue );
 		
 		//Zeiger am Tank drehen
-		Zeiger.localEulerAngles = Vector3.Slerp(Zeiger_leer, Zeiger_voll, cutOffValue);
+		Zeiger.localEulerAngles = Vector3.Slerp(Zeiger_leer, Zeiger_voll, (cutOffMax - cutOffValue) / (cutOffMax - cutOffLimit));
 
 		Color_Mischung = Color.Lerp(Color_Konz_min, Color_Konz_max, Curve.Evaluate(Konzentration));
 		renderer.material.color = Color_Mischung;

@@ -45,6 +45,7 @@ public class Bruehe_Tank_Fuellen : MonoBehaviour {
 				renderer.materials [1].SetTexture ("_MainTex", Source.renderer.materials [1].GetTexture ("_MainTex"));
 			} else{
 				UnderPressure = false;
+				GetComponent<Rohr_Simulation> ().SetUnderPressure (UnderPressure);
 			}
 			// Fills only when the dependent pipe is also pressurised. It drains LeerungZiel by
 			// Leermenge[Pose] per second, so Leermenge needs an entry for each pose.

@@ -50,10 +50,10 @@ public class Drehschalter : MonoBehaviour {
 	void SetTubes(){
 		// Collect merges many Sources into Dest[0]; Provide feeds Source[0] into one Dest.
 		if (Collect) {
-			List = Dest.Length;
+			List = Source.Length;
 				for (i=0; i<List; i++){
 					// Clears flow on every Source before setting only the selected one.
-					if(Dest[i] != null){
+					if(Source[i] != null){
 						Source[i].gameObject.GetComponent<Rohr_Simulation>().SetfloatingLiquid(false);
 					}
 				}

@@ -107,7 +107,7 @@ public class Frischwasser_Tank : MonoBehaviour {
 		renderer.material.SetFloat("_Cutoff", cutOffValue);
 		
 		// ============= Tacho-Strom kalkulieren ===============
-		Zeiger.localEulerAngles = Vector3.Slerp(Zeiger_leer, Zeiger_voll, (cutOffValue - cutOffMin) / (cutOffMax - cutOffMin));
+		Zeiger.localEulerAngles = Vector3.Slerp(Zeiger_leer, Zeiger_voll, (cutOffMax - cutOffValue) / (cutOffMax - cutOffMin));
 	}
 	
 	public void SetPumpe(bool Pumpe)

@@ -28,7 +28,11 @@ public class Hilfe_Option : MonoBehaviour {
 		if(RefButton != button_selected)
 		{
 			guiTexture.texture = Tex[0];
-			Activated = false;
+			if(Activated)
+			{
+				Activated = false;
+				SetVergleichsrohr();
+			}
 		}
 	}
 	
