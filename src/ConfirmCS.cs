@@ -81,7 +81,6 @@ public class ConfirmCS : MonoBehaviour {
 	}
 	
 	void Start(){
-		int Exercise_Sleg = 0;
 		Language(InformationHolder.GetLanguage());
 		guiTexture.texture = image1;
 		// Skip1 on a started run hides the menu and pushes the language and the first exercise
@@ -90,7 +89,7 @@ public class ConfirmCS : MonoBehaviour {
 			Vergleichsrohr.SetActiveRecursively(false);
 			Frontend.SetActiveRecursively(false);
 			FrontendAll.BroadcastMessage("Language", InformationHolder.GetLanguage());
-			FrontendAll.BroadcastMessage("SetExercise", Exercise_Sleg);
+			FrontendAll.BroadcastMessage("SetExercise", 0);
 		}
 		if (Skip2 && InformationHolder.GetRestartFlag()) {
 			// Deferred by 0.2 seconds, presumably so other objects finish Start before receiving

@@ -110,11 +110,9 @@ public class Rohr_Simulation : MonoBehaviour
 			}
 		}else if (SpecialLiquidSource1) {
 
-			int reading = ((Frischwasser_Tank)SpecialLS1.GetComponent("Frischwasser_Tank")).GetFloating();
-
 			// The tank reports 0 for still, 1 for forward and -1 for reverse flow; any other value
 			// keeps the previous state.
-			switch(reading) {
+			switch(((Frischwasser_Tank)SpecialLS1.GetComponent("Frischwasser_Tank")).GetFloating()) {
 				case 0:
 					floatingLiquid = false;
 					break;
