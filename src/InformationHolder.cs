@@ -49,18 +49,18 @@ static float zielverduennung;
 	return language_selected;
 	} 
 	
-	public static void SetRestartFlag(bool Flag2)
+	public static void SetRestartFlag(bool Flag)
 	{
-	restart_uebung = Flag2;
+	restart_uebung = Flag;
 	}
 	public static bool GetRestartFlag()
 	{
 	return restart_uebung;
 	} 
 	
-	public static void SetHelpFlag(bool Flag3)
+	public static void SetHelpFlag(bool Flag)
 	{
-	help = Flag3;
+	help = Flag;
 	}
 	public static bool GetHelpFlag()
 	{
