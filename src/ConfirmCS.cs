@@ -92,7 +92,7 @@ public class ConfirmCS : MonoBehaviour {
 			FrontendAll.BroadcastMessage("SetExercise", 0);
 		}
 		if (Skip2 && InformationHolder.GetRestartFlag()) {
-			// Deferred by 0.2 seconds, presumably so other objects finish Start before receiving
+			// Deferred by 0.2 seconds so other objects finish Start before receiving
 			// SetExercise.
 			Invoke("ConfirmSkip2", 0.2f);
 		}

@@ -17,7 +17,7 @@ public class Scenario_Settings : MonoBehaviour {
 	//Language
 	public int _Language = 0;
 
-	//Titéltextur texture;
+	//Titeltextur: texture;
 	public GameObject titel;
 	public Texture2D[] titel_tex;
 
@@ -52,7 +52,7 @@ public class Scenario_Settings : MonoBehaviour {
 	//Wasserzulauf: Standard oder von Saugperspektive
 	private int wasserzulauf=0;
 
-	//Dueseaux: Standard (Grün) oder Test (Rot)
+	//Duesen: Standard (Grün) oder Test (Rot)
 	private bool duesenwechsel = false;
 	private float SollMenge_l_pro_ha;
 
